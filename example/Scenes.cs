@@ -94,8 +94,9 @@ public static class Scenes {
 	public static string screen() {
 		string screen = "== " + Engine.level + "\n";
 		foreach (GameObject gameObject in Engine.objects) {
+			if (gameObject.transform.parent != null) continue;
 			string shown = shows(gameObject);
-			if (gameObject.transform.parent == null && shown != "") screen += gameObject.name + ":" + shown + "\n";
+			if (shown != "") screen += gameObject.name + ":" + shown + "\n";
 		}
 		return screen + "sounds: " + string.Join(" ", Engine.sounds) + "\n";
 	}
