@@ -60,7 +60,7 @@ public class Deck {
 			int pos2 = Random.Range(0, cards.Count);
 			
 			Card tmp = (Card)cards[pos1];
-			cards[pos1] = (Card)cards[(int)pos2];
+			cards[pos1] = cards[pos2];
 			cards[pos2] = tmp;
 		}
 	}
