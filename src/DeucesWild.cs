@@ -20,7 +20,7 @@ public class DeucesWild : GameType {
 	
 	public override int getDeckType ()
 	{
-		return 1;
+		return Deck.DECK_TYPE_DEUCES;
 	}
 	
 	public override string getWinName (Hand h)

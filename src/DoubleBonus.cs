@@ -24,7 +24,7 @@ public class DoubleBonus : GameType {
 	
 	public override int getDeckType ()
 	{
-		return 0;
+		return Deck.DECK_TYPE_NORMAL;
 	}
 	
 	public override string getWinName (Hand h)

@@ -21,7 +21,7 @@ public class Game {
 	
 	public Game()
 	{
-		deck = new Deck(0);
+		deck = new Deck(Deck.DECK_TYPE_NORMAL);
 	}
 	
 	void Start () {

@@ -33,16 +33,16 @@ public class MenuController : MonoBehaviour {
         {
              //Your mouse button has been pressed!
 			if(jacksOrBetter.HitTest(Input.mousePosition)){
-				setGameType(0);
+				setGameType(GameType.JACKS_OR_BETTER);
 			}
 			if(deucesWild.HitTest(Input.mousePosition)){
-				setGameType(1);
+				setGameType(GameType.DEUCES_WILD);
 			}
 			if(jokerPoker.HitTest(Input.mousePosition)){
-				setGameType(2);
+				setGameType(GameType.JOKER_POKER);
 			}
 			if(doubleBonus.HitTest(Input.mousePosition)){
-				setGameType(3);
+				setGameType(GameType.DOUBLE_BONUS);
 			}
 			if(speed.HitTest(Input.mousePosition)){
 				this.incrementGameSpeed();
