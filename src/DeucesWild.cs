@@ -25,8 +25,6 @@ public class DeucesWild : GameType {
 	
 	public override string getWinName (Hand h)
 	{
-		string name = string.Empty;
-		
 		// Checked before the wild rows because a natural royal holds no deuce; the same shape with
 		// a deuce falls through to Wild Royal Flush.
 		if(h.isFlush () && h.isStraight ()
@@ -92,15 +90,13 @@ public class DeucesWild : GameType {
 	public override int getWinPayout (Hand h, int bet)
 	{
 		string winName = getWinName(h);
-		int payout = 0;
-		
 		for(int i=0; i<payTable.Count; i++)
 		{
 			if(winName.Equals(payTable[i].getName()))
 				return payTable[i].getPayout(bet);
 		}
 		
-		return payout;
+		return 0;
 	}
 	
 	public override List<PayTableRow> getPayTable ()

@@ -29,8 +29,6 @@ public class DoubleBonus : GameType {
 	
 	public override string getWinName (Hand h)
 	{
-		string name = string.Empty;
-		
 		// A flush straight holding both 10 and ace can only be 10 through ace.
 		if(h.isFlush () && h.isStraight () && h.containsValue(10) && h.containsValue(1))
 			return "Royal Flush";
@@ -108,15 +106,13 @@ public class DoubleBonus : GameType {
 	public override int getWinPayout (Hand h, int bet)
 	{
 		string winName = getWinName(h);
-		int payout = 0;
-		
 		for(int i=0; i<payTable.Count; i++)
 		{
 			if(winName.Equals(payTable[i].getName()))
 				return payTable[i].getPayout(bet);
 		}
 		
-		return payout;
+		return 0;
 	}
 	
 	public override List<PayTableRow> getPayTable ()

@@ -5,9 +5,8 @@ public class Sound_Bet_Script : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		AudioClip spin = audio.clip;
 		// Shares this object's clip through the static makeCards.sound_bet.
-		makeCards.sound_bet = spin;
+		makeCards.sound_bet = audio.clip;
 	}
 	
 
