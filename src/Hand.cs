@@ -181,13 +181,13 @@ public class Hand {
 			
 		Hand sh = this.sortHand();
 			
-		int highestCardPosition = 4;
+		int lowestCardPosition = 4;
 		// Finds the first non-wild position from the front, which after sorting is the lowest
 		// natural card.
 		for(int i=4; i>=0; i--)
 		{
 			if(!sh.getCards()[i].isWild())
-				highestCardPosition = i;
+				lowestCardPosition = i;
 		}
 		
 		bool straight = false;
@@ -196,7 +196,7 @@ public class Hand {
 		int sum = 0;
 		// Sum of gaps between the lowest and highest naturals; wilds fill holes, so 5,6,8,9 plus a
 		// wild gives 4 and counts.
-		for(int i=highestCardPosition; i<4; i++)
+		for(int i=lowestCardPosition; i<4; i++)
 		{
 			sum += sh.getCards()[i+1].getValue() - sh.getCards()[i].getValue();
 		}
@@ -205,12 +205,12 @@ public class Hand {
 			straight = true;
 		
 		// ace high
-		bool aceHigh = (sh.getCards()[highestCardPosition].getValue() == 1);
+		bool aceHigh = (sh.getCards()[lowestCardPosition].getValue() == 1);
 		// An ace stored as 1 sorts low, so ace-high is accepted when every other natural card is
 		// 10 or above.
 		if(aceHigh)
 		{
-			for(int i=highestCardPosition+1; i<5; i++)
+			for(int i=lowestCardPosition+1; i<5; i++)
 			{
 				if(sh.getCards()[i].getValue() < 10)
 					aceHigh = false;
