@@ -220,7 +220,6 @@ public class makeCards : MonoBehaviour {
 	}
 	
 	void pay(){
-		game.setPhase(InputMatrix.PHASE_PAY);
 		gameType.clearHighlights();
 		string name = gameType.getWinName(game.getHand());
 		int payout = gameType.getWinPayout(game.getHand(), currentBet);
